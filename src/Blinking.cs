@@ -23,7 +23,7 @@ public class Blinking : MonoBehaviour
         foreach (Transform child in transform)
         {
             // Every child blinks at the same moment, each over 1 second.
-            StartCoroutine(BlinkOverTime(1, child));
+            StartCoroutine(BlinkOverTime(0.5f, child));
         }
     }
 
@@ -47,8 +47,8 @@ public class Blinking : MonoBehaviour
         do
         {
             currentTime += Time.deltaTime;
-            // Lerp clamps its factor, so with time 1 the child is fully flattened after 0.5
-            // seconds and held there until 1 second.
+            // Lerp clamps its factor, so with time 0.5 the child is fully flattened after 0.25
+            // seconds and held there until 0.5 seconds.
             child.transform.localScale = Vector3.Lerp(originalScale, destinationScale, currentTime / time * 2);
             yield return null;
         } while (currentTime <= time);
