@@ -94,7 +94,7 @@ namespace UnityEngine
         {
             this.name = name;
             Engine.scene.Add(this);
-            transform = AddComponent<Transform>();
+            transform = (Transform)AddComponent(typeof(Transform));
             foreach (Type type in components)
             {
                 AddComponent(type);
@@ -115,8 +115,6 @@ namespace UnityEngine
             (component as MonoBehaviour)?.Call("Awake");
             return component;
         }
-
-        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
