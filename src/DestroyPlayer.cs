@@ -32,11 +32,10 @@ public class DestroyPlayer : MonoBehaviour
             {
                 // Removing each part's hinge lets the body fall apart; saws also fling every part
                 // upward at random.
-                Component[] rig =  GetComponentsInChildren<Rigidbody2D>();
-                foreach (Rigidbody2D parent in rig)
+                foreach (Rigidbody2D part in GetComponentsInChildren<Rigidbody2D>())
                 {
-                    Destroy(parent.GetComponent<HingeJoint2D>());
-                    parent.velocity = new Vector3(Random.Range(-15f, 15f), Random.Range(4f, 10f), 0);
+                    Destroy(part.GetComponent<HingeJoint2D>());
+                    part.velocity = new Vector3(Random.Range(-15f, 15f), Random.Range(4f, 10f), 0);
                 }
                 alive = false;
                 GameObject.Find("UI Overlay").GetComponent<DeathCheck>().GameOver(); 
@@ -55,10 +54,9 @@ public class DestroyPlayer : MonoBehaviour
             }
             if (alive)
             {
-                Component[] rig = GetComponentsInChildren<Rigidbody2D>();
-                foreach (Rigidbody2D parent in rig)
+                foreach (Rigidbody2D part in GetComponentsInChildren<Rigidbody2D>())
                 {
-                    Destroy(parent.GetComponent<HingeJoint2D>());
+                    Destroy(part.GetComponent<HingeJoint2D>());
                 }
                 alive = false;
                 GameObject.Find("UI Overlay").GetComponent<DeathCheck>().GameOver();
