@@ -8,7 +8,7 @@ public class CoinCollect : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        if (collision.GetComponent<Collider2D>().tag == "Player")
+        if (collision.tag == "Player")
         {
             if (SoundManager.instance != null)
             {
@@ -20,8 +20,7 @@ public class CoinCollect : MonoBehaviour
             Score.score += 100;
             // coins counts this session only; the saved total persists.
             coins++;
-            int total = PlayerPrefs.GetInt("Coins") + 1;
-            PlayerPrefs.SetInt("Coins", total);
+            PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + 1);
             PlayerPrefs.Save();
         }
     }
