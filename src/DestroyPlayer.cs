@@ -64,7 +64,7 @@ public class DestroyPlayer : MonoBehaviour
             // Spikes and Death pin this body in place on every hit, alive or not.
             GetComponent<Rigidbody2D>().isKinematic = true;
             GetComponent<Rigidbody2D>().freezeRotation = true;
-            GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0, 0);
+            GetComponent<Rigidbody2D>().velocity = Vector3.zero;
         }
         else if (collision.collider.tag == "Death")
         {
@@ -80,7 +80,7 @@ public class DestroyPlayer : MonoBehaviour
             }
             GetComponent<Rigidbody2D>().isKinematic = true;
             GetComponent<Rigidbody2D>().freezeRotation = true;
-            GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0, 0);
+            GetComponent<Rigidbody2D>().velocity = Vector3.zero;
         }
     }
 
